@@ -1,0 +1,86 @@
+// The one scene helper: builds objects the way the scenes hold them, and plays the pointer and
+// the frames on the engine stand-in. The engine's state is shared, so tests run one at a time.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class S
+{
+	public static void New(int seed = 0)
+	{
+		EngineHost.Reset(seed);
+		new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+	}
+
+	/// <summary>A scene object with a sprite and a box, shown and clickable unless told.</summary>
+	public static GameObject Obj(string name, float x = 0, float y = 0, bool shown = true, bool clickable = true, string tag = "Untagged")
+	{
+		GameObject go = new GameObject(name) { tag = tag };
+		go.transform.position = new Vector3(x, y, 0);
+		go.AddComponent<SpriteRenderer>().enabled = shown;
+		go.AddComponent<Collider2D>().enabled = clickable;
+		return go;
+	}
+
+	/// <summary>An object out of the scene, carrying script T.</summary>
+	public static GameObject Prefab<T>(string name, string tag = "Untagged") where T : MonoBehaviour, new()
+	{
+		GameObject go = Obj(name, tag: tag);
+		go.AddComponent<T>();
+		return EngineHost.Prefab(go);
+	}
+
+	/// <summary>A scene object that only carries script T.</summary>
+	public static T Add<T>(string name = "scene", float x = 0, float y = 0) where T : MonoBehaviour, new()
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		return go.AddComponent<T>();
+	}
+
+	public static Sprite[] Sprites(int count)
+	{
+		Sprite[] sprites = new Sprite[count];
+		for (int i = 0; i < count; i++) sprites[i] = new Sprite { name = "sprite" + i };
+		return sprites;
+	}
+
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+	public static bool Shown(string name) { return Find(name).renderer.enabled; }
+	public static bool Clickable(string name) { return Find(name).collider2D.enabled; }
+	public static Vector3 At(string name) { return Find(name).transform.position; }
+	public static string Level { get { return EngineHost.Level; } }
+
+	public static void Point(float x, float y) { EngineHost.MovePointer(Camera.main.WorldToScreenPoint(new Vector3(x, y, 0))); }
+
+	/// <summary>Moves the pointer there and runs frames for the given seconds.</summary>
+	public static void Hold(float x, float y, float seconds = 0.5f)
+	{
+		Point(x, y);
+		EngineHost.Run(seconds);
+	}
+
+	public static void Tap(float x, float y)
+	{
+		Point(x, y);
+		EngineHost.Press();
+		EngineHost.Frame();
+	}
+
+	public static void Tap(string name) { Tap(At(name).x, At(name).y); }
+
+	public static void Run(float seconds) { EngineHost.Run(seconds); }
+
+	/// <summary>What the game printed while the action ran.</summary>
+	public static string Printed(Action action)
+	{
+		TextWriter before = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try { action(); } finally { Console.SetOut(before); }
+		return output.ToString();
+	}
+}
