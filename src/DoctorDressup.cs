@@ -49,9 +49,7 @@ public class DoctorDressup : MonoBehaviour
 				else if(hitInformation.transform.name.Equals ("btnCoat"))
 				{
 					Destroy (hitInformation.transform.gameObject);
-					// The coat spawns at the position stored on the controls[3] prefab, not at the
-					// button.
-					Instantiate(controls[2], controls[3].transform.position, Quaternion.identity);
+					Instantiate(controls[2], hitInformation.transform.position, Quaternion.identity);
 				}
 				else if(hitInformation.transform.name.Equals ("btnMask"))
 				{

@@ -37,7 +37,7 @@ public class FlowTests
 	public void J46_Firework_removes_itself_after_two_seconds()
 	{
 		S.New();
-		Object.Instantiate(S.Prefab<Firework>("firework"), new Vector3(), Quaternion.identity);
+		S.Copy(S.Prefab<Firework>("firework"));
 		S.Run(1.9f);
 		Assert.True(S.Find("firework(Clone)"));
 		S.Run(0.2f);

@@ -25,12 +25,25 @@ static class S
 		return go;
 	}
 
-	/// <summary>An object out of the scene, carrying script T.</summary>
-	public static GameObject Prefab<T>(string name, string tag = "Untagged") where T : MonoBehaviour, new()
+	/// <summary>Scene objects in a row at height y, 1.5 apart from x = -9.</summary>
+	public static void Row(float y, bool shown, bool clickable, params string[] names)
 	{
-		GameObject go = Obj(name, tag: tag);
-		go.AddComponent<T>();
-		return EngineHost.Prefab(go);
+		for (int i = 0; i < names.Length; i++) Obj(names[i], -9 + 1.5f * i, y, shown, clickable);
+	}
+
+	/// <summary>An object out of the scene.</summary>
+	public static GameObject Prefab(string name, string tag = "Untagged") { return EngineHost.Prefab(Obj(name, tag: tag)); }
+
+	/// <summary>An object out of the scene, carrying script T.</summary>
+	public static T Prefab<T>(string name, string tag = "Untagged") where T : MonoBehaviour, new()
+	{
+		return Prefab(name, tag).AddComponent<T>();
+	}
+
+	/// <summary>A copy of the prefab in the scene, as the game makes it.</summary>
+	public static GameObject Copy(Component prefab, float x = 0, float y = 0)
+	{
+		return (GameObject)UnityEngine.Object.Instantiate(prefab.gameObject, new Vector3(x, y, 0), Quaternion.identity);
 	}
 
 	/// <summary>A scene object that only carries script T.</summary>
