@@ -31,6 +31,17 @@ static class S
 		for (int i = 0; i < names.Length; i++) Obj(names[i], -9 + 1.5f * i, y, shown, clickable);
 	}
 
+	/// <summary>STEM1..STEMcount, shown and clickable, in a row at height y from x = -8, 2 apart, each
+	/// with a hidden STEMNanim on it.</summary>
+	public static void Spots(string stem, int count, float y, string tag = "Untagged")
+	{
+		for (int i = 1; i <= count; i++)
+		{
+			Obj(stem + i, 2 * i - 10, y, tag: tag);
+			Obj(stem + i + "anim", 2 * i - 10, y, false, false);
+		}
+	}
+
 	/// <summary>An object out of the scene.</summary>
 	public static GameObject Prefab(string name, string tag = "Untagged") { return EngineHost.Prefab(Obj(name, tag: tag)); }
 
@@ -74,6 +85,22 @@ static class S
 	{
 		Point(x, y);
 		EngineHost.Run(seconds);
+	}
+
+	/// <summary>Brings the pointer onto the spot and 3 below it, again and again.</summary>
+	public static void Rub(Vector3 spot, int times)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			Hold(spot.x, spot.y, 0.2f);
+			Hold(spot.x, spot.y - 3, 0.2f);
+		}
+	}
+
+	public static void Remove(string name)
+	{
+		UnityEngine.Object.Destroy(Find(name));
+		EngineHost.Run(0.04f);
 	}
 
 	public static void Tap(float x, float y)
