@@ -153,4 +153,241 @@ public class Patient12Tests
 		Assert.Equal(2, PlayerPrefs.GetInt("Level_Active"));
 		Assert.Equal("Gameover", S.Level);
 	}
+
+	[Fact]
+	public void J17_Injection2_fades_three_swellings_and_frees_the_hand_after_flappy()
+	{
+		foreach (string flappy in new[] { "3", "1" })
+		{
+			S.New();
+			PlayerPrefs.SetString("flappy", flappy);
+			S.Spots("swollen", 3, 3, "swollen");
+			S.Row(-4, true, false, "btnInjection", "btnHand");
+			S.Obj("btnHandanim", 0, -4, false, false);
+			Injection2 prefab = S.Prefab<Injection2>("injection2");
+			prefab.sprite = S.Sprites(3);
+			GameObject tool = S.Copy(prefab, -8, 0);
+			S.Hold(-8, 3, 1);
+			Assert.Null(S.Find("swollen1anim"));
+			Assert.InRange(S.Find("swollen1").renderer.material.color.a, 0.4f, 0.7f);
+			S.Hold(-8, 3, 1);
+			Assert.Null(S.Find("swollen1"));
+			Assert.Equal(prefab.sprite[0], tool.GetComponent<SpriteRenderer>().sprite);
+			S.Hold(-6, 3, 2);
+			S.Hold(-4, 3, 2);
+			S.Run(3);
+			Assert.False(tool);
+			Assert.Equal(1, PlayerPrefs.GetInt("isFinished"));
+			Assert.Equal(flappy == "3" ? "0" : flappy, PlayerPrefs.GetString("flappy"));
+			Assert.Equal(flappy == "3", S.Clickable("btnHand") && S.Shown("btnHandanim") && !S.Shown("btnHand"));
+		}
+	}
+
+	[Fact]
+	public void J18_Plast_covers_an_injury_and_opens_the_germ_tray()
+	{
+		S.New();
+		S.Spots("injury", 4, 3, "plast");
+		for (int i = 1; i <= 4; i++) S.Obj("injury" + i + "plast", 2 * i - 10, 3, false, false);
+		S.Obj("base", 0, -2, false, false);
+		S.Obj("border1", -6, -4, false, false);
+		S.Obj("border2", 6, -4, false, false);
+		S.Obj("border3", 0, 0, false, false);
+		S.Obj("btnPlast", 8, 4, true, false);
+		Plast prefab = S.Prefab<Plast>("sunniplast");
+		Germ germ = S.Prefab<Germ>("germ", "germ");
+		germ.sprite = S.Sprites(1);
+		prefab.germ = germ.gameObject;
+		GameObject plaster = S.Copy(prefab, -6, -1);
+		S.Hold(-6, 3);
+		Assert.Equal(new Vector3(-6, 3, 0), plaster.transform.position);
+		Assert.Null(S.Find("injury2") ?? S.Find("injury2anim"));
+		Assert.True(S.Shown("injury2plast") && S.Shown("base"));
+		S.Run(0.6f);
+		Vector3 spawned = S.At("germ(Clone)");
+		Assert.InRange(spawned.x, -6, 6);
+		Assert.InRange(spawned.y, -4, 0);
+		while (PlayerPrefs.GetInt("germs") <= 5)
+		{
+			S.Tap(S.At("germ(Clone)").x, S.At("germ(Clone)").y);
+			S.Run(0.7f);
+		}
+		Assert.Empty(GameObject.FindGameObjectsWithTag("germ"));
+		Assert.False(plaster || S.Shown("base"));
+		Assert.True(S.Clickable("btnPlast"));
+		Assert.Equal(1, PlayerPrefs.GetInt("isFinished"));
+	}
+
+	[Fact]
+	public void J19_Germ_still_ones_are_tapped_moving_ones_drift_away()
+	{
+		S.New();
+		Germ still = S.Prefab<Germ>("germ", "germ");
+		still.sprite = S.Sprites(3);
+		Germ moving = S.Prefab<Germ>("movinggerms", "germ");
+		moving.sprite = still.sprite;
+		moving.gameObject.AddComponent<Rigidbody2D>().gravityScale = 0;
+		S.Copy(still, 0, 0);
+		S.Run(0.02f);
+		Assert.Contains(S.Find("germ(Clone)").GetComponent<SpriteRenderer>().sprite, still.sprite);
+		S.Tap(0, 0);
+		Assert.Equal(1, PlayerPrefs.GetInt("germs"));
+		GameObject drifting = S.Copy(moving, 5, 0);
+		S.Tap(5, 0);
+		Assert.Equal(1, PlayerPrefs.GetInt("germs"));
+		GameObject later = S.Copy(still, 0, 0);
+		S.Run(2.9f);
+		Assert.True(later);
+		Assert.True(drifting.transform.position.x < -6);
+		S.Run(0.2f);
+		Assert.False(later);
+		S.Run(2);
+		Assert.False(drifting);
+	}
+
+	[Fact]
+	public void J20_Tissue_wipes_two_bloods_over_five_touches()
+	{
+		S.New();
+		S.Spots("blood", 2, 3, "blood");
+		S.Obj("btnTissue", 8, -4, false, false);
+		Tissue prefab = S.Prefab<Tissue>("tissue");
+		prefab.sprite = S.Sprites(1)[0];
+		GameObject tissue = S.Copy(prefab, -8, 0);
+		S.Rub(S.At("blood1"), 4);
+		Assert.InRange(S.Find("blood1").renderer.material.color.a, 0.1f, 0.3f);
+		S.Rub(S.At("blood1"), 1);
+		Assert.Null(S.Find("blood1"));
+		S.Rub(S.At("blood2"), 5);
+		S.Run(4);
+		Assert.False(tissue);
+		Assert.True(S.Shown("btnTissue"));
+		Assert.Equal(1, PlayerPrefs.GetInt("isFinished"));
+	}
+
+	[Fact]
+	public void J21_Treatment2a_hands_out_bandage_clipper_and_pimple_tool_in_turn()
+	{
+		S.New();
+		Treatment2a scene = S.Add<Treatment2a>();
+		scene.controls = new[] { S.Prefab("bandage"), S.Prefab("pimple-tool"), S.Prefab("plas") };
+		scene.firework = S.Prefab("firework");
+		S.Row(4, true, true, "btnBandege", "btnPlas", "btnPimple");
+		S.Row(-4, false, false, "btnNext", "swollen", "swollenanim");
+		S.Spots("throne", 4, 2);
+		S.Spots("pimple", 4, 0);
+		S.Tap("btnPlas");
+		Assert.Null(S.Find("plas(Clone)"));
+		S.Tap("btnBandege");
+		Assert.True(S.Find("bandage(Clone)") && S.Shown("swollenanim") && !S.Shown("swollen"));
+		S.Tap("btnPlas");
+		Assert.Null(S.Find("plas(Clone)"));
+		S.Remove("bandage(Clone)");
+		S.Tap("btnPlas");
+		Assert.True(S.Find("plas(Clone)") && S.Clickable("throne4anim") && !S.Shown("throne4"));
+		S.Tap("btnPimple");
+		Assert.Null(S.Find("pimple-tool(Clone)"));
+		S.Remove("plas(Clone)");
+		S.Tap("btnPimple");
+		Assert.True(S.Find("pimple-tool(Clone)") && S.Shown("pimple1anim") && !S.Shown("pimple1"));
+		Assert.False(S.Shown("btnNext"));
+		PlayerPrefs.SetInt("isFinished", 3);
+		S.Run(0.02f);
+		S.Tap("btnNext");
+		Assert.Equal("Treatment2b", S.Level);
+	}
+
+	[Fact]
+	public void J22_Bandege_wraps_the_swelling_and_returns()
+	{
+		S.New();
+		S.Obj("swollenanim", 3, 0);
+		S.Obj("swollen", 3, 0, true, false);
+		S.Row(-4, false, false, "swollenbandege", "btnBandege");
+		GameObject bandage = S.Copy(S.Prefab<Bandege>("bandage"), -3, 0);
+		S.Hold(3, 0);
+		Assert.Null(S.Find("swollenanim") ?? S.Find("swollen"));
+		Assert.True(S.Shown("swollenbandege"));
+		S.Run(3);
+		Assert.False(bandage);
+		Assert.True(S.Shown("btnBandege"));
+		Assert.Equal(1, PlayerPrefs.GetInt("isFinished"));
+	}
+
+	[Fact]
+	public void J23_Pimple_fades_four_pimples_and_returns()
+	{
+		S.New();
+		S.Spots("pimple", 4, 3, "pimple");
+		S.Find("pimple1anim").renderer.enabled = true;
+		S.Obj("btnPimple", 8, -4, false, false);
+		GameObject tool = S.Copy(S.Prefab<Pimple>("pimple-tool"), -8, 0);
+		S.Rub(S.At("pimple1"), 1);
+		Assert.False(S.Shown("pimple1anim"));
+		S.Rub(S.At("pimple1"), 4);
+		Assert.Null(S.Find("pimple1"));
+		for (int i = 2; i <= 4; i++) S.Rub(S.At("pimple" + i), 5);
+		S.Run(4);
+		Assert.False(tool);
+		Assert.True(S.Shown("btnPimple"));
+		Assert.Equal(1, PlayerPrefs.GetInt("isFinished"));
+	}
+
+	[Fact]
+	public void J24_Treatment2b_tissue_cream_then_xray_germs_then_next()
+	{
+		S.New();
+		Treatment2b scene = S.Add<Treatment2b>();
+		scene.controls = new[] { S.Prefab("tissue"), S.Prefab("cream") };
+		Germ germ = S.Prefab<Germ>("germ", "germ");
+		germ.sprite = S.Sprites(1);
+		scene.germ = germ.gameObject;
+		scene.firework = S.Prefab("firework");
+		S.Row(4, true, false, "btnTissue", "btnCream", "btnXray");
+		S.Find("btnTissue").collider2D.enabled = true;
+		S.Row(-4, false, false, "btnNext", "base", "pos2", "border1", "border2", "border3");
+		S.Find("pos2").transform.position = new Vector3(-6, -3, 0);
+		S.Find("border3").transform.position = new Vector3(-9, 0, 0);
+		S.Spots("blood", 2, 2);
+		S.Spots("itch", 4, 0);
+		S.Tap("btnCream");
+		Assert.Null(S.Find("cream(Clone)"));
+		S.Tap("btnTissue");
+		Assert.True(S.Find("tissue(Clone)") && S.Clickable("btnCream") && S.Shown("blood2anim"));
+		S.Tap("btnCream");
+		Assert.Null(S.Find("cream(Clone)"));
+		S.Remove("tissue(Clone)");
+		S.Tap("btnCream");
+		Assert.True(S.Find("cream(Clone)") && S.Clickable("btnXray") && S.Clickable("itch4anim"));
+		S.Tap("btnXray");
+		S.Run(2);
+		Assert.Equal(S.At("pos2"), S.At("base"));
+		while (PlayerPrefs.GetInt("germs") <= 20)
+		{
+			S.Run(0.7f);
+			S.Tap(S.At("germ(Clone)").x, S.At("germ(Clone)").y);
+		}
+		S.Run(0.02f);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("germ"));
+		Assert.True(S.Shown("btnNext") && S.Clickable("btnNext"));
+		S.Tap("btnNext");
+		Assert.Equal(3, PlayerPrefs.GetInt("Level_Active"));
+		Assert.Equal("Gameover", S.Level);
+	}
+
+	[Fact]
+	public void J25_Xray_shows_only_what_is_tagged_xray()
+	{
+		S.New();
+		S.Obj("bone", 3, 0, false, true, "xray");
+		S.Obj("skin", -3, 0, false);
+		GameObject xray = S.Copy(S.Prefab<Xray>("xray"), 0, 3);
+		foreach (float x in new float[] { 3, -3 })
+		{
+			xray.transform.position = new Vector3(x, 0, 0);
+			S.Run(0.02f);
+		}
+		Assert.True(S.Shown("bone"));
+		Assert.False(S.Shown("skin"));
+	}
 }
