@@ -78,6 +78,7 @@ namespace UnityEngine
 		static void Remove(GameObject go)
 		{
 			go.destroyed = true;
+			go.components.ForEach(c => c.destroyed = true);
 			GameObject.scene.Remove(go);
 			foreach (Transform child in go.transform.Children.ToList()) Remove(child.gameObject);
 		}
