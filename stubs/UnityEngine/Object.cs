@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		static Component CopyFields(Component from, Component to)
 		{
-			for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
+			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					object value = f.GetValue(from);
