@@ -28,6 +28,7 @@ public class MenuTests
 		Assert.True(S.Clickable("btnSelection2") && S.Clickable("btnSelection3"));
 		Selection selection = Selecting(0);
 		Assert.Equal(1, PlayerPrefs.GetInt("Level_Active"));
+		Assert.True(S.Shown("locked1") && S.Shown("locked2") && !S.Clickable("btnSelection3"));
 		S.Tap("btnSelection2");
 		Assert.Equal("", PlayerPrefs.GetString("Selection"));
 		Assert.False(S.Shown("btnNext"));

@@ -57,12 +57,14 @@ public class Patient12Tests
 			S.Hold(2 * i, 3, 0.3f);
 			Assert.Null(S.Find("throne" + i));
 			Assert.Equal(prefab.sprite[1], look.sprite);
+			Assert.True(hand.transform.position.y > -4);
 			S.Hold(0, -1, 1);
 			Assert.Equal(prefab.handSprite[1], hand.GetComponent<SpriteRenderer>().sprite);
 			Assert.Equal(prefab.sprite[0], look.sprite);
 		}
 		Assert.Null(S.Find("throne1anim"));
 		S.Run(3);
+		Assert.Equal(S.At("handpos1"), hand.transform.position);
 		Assert.False(clipper);
 		Assert.True(S.Shown("btnPlas"));
 		Assert.Equal(1, PlayerPrefs.GetInt("isFinished"));

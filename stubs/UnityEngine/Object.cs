@@ -24,6 +24,7 @@ namespace UnityEngine
 		public override bool Equals(object other) { return other is Object o ? this == o : other == null && Dead(this); }
 		public override int GetHashCode() { return base.GetHashCode(); }
 
+		/// <summary>Destroys a GameObject, the only kind that the scripts destroy.</summary>
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t)
 		{
