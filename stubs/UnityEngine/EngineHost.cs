@@ -99,7 +99,7 @@ namespace UnityEngine
 
 		static void Touch(Collider2D a, Collider2D b)
 		{
-			bool live = a.enabled && b.enabled && a.gameObject && b.gameObject;
+			bool live = a.enabled && b.enabled;
 			bool now = live && Overlap(a.gameObject, b.gameObject);
 			bool was = contacts.Contains((a, b));
 			string message = now ? (was ? "OnTriggerStay2D" : "OnTriggerEnter2D") : was && live ? "OnTriggerExit2D" : null;
