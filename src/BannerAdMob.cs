@@ -35,6 +35,11 @@ public class BannerAdMob : MonoBehaviour {
 
 
 	}
+
+	void OnDestroy () {
+		// The banner is native and outlives the scene unless it is destroyed with it.
+		bannerView.Destroy();
+	}
 	
 	private void RequestBanner() {
 		

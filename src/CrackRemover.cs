@@ -88,7 +88,7 @@ public class CrackRemover : MonoBehaviour {
 	}
 
 	void OnTriggerStay2D (Collider2D col){
-		
+		if (!col.transform.tag.Equals ("crack")) return;
 		timer+= Time.deltaTime;
 		if (timer > .5) {
 									Instantiate (spark, GameObject.Find ("mouth").transform.position, Quaternion.identity);

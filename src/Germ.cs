@@ -41,7 +41,7 @@ public class Germ : MonoBehaviour
 			
 			if (hitInformation) 
 			{
-				if (hitInformation.transform.name.Equals ("germ(Clone)")) 
+				if (hitInformation.transform == transform && transform.name.Equals ("germ(Clone)")) 
 				{
 					// GetInt returns 0 for a missing key, so the first kill stores 1.
 					PlayerPrefs.SetInt("germs", PlayerPrefs.GetInt("germs")+1);

@@ -47,7 +47,7 @@ public class GermKiller : MonoBehaviour
 			transform.position = Vector3.MoveTowards (transform.position, position, Time.deltaTime * 30);
 		}
 
-		if(intGerm == 5)
+		if(intGerm >= 5)
 		{
 			stopDrag = 1;
 			transform.position = Vector3.MoveTowards (transform.position, GameObject.Find("btnGermkiller").transform.position, Time.deltaTime * 5);

@@ -54,6 +54,7 @@ public class ZoomGlass : MonoBehaviour {
 	}
 
 	void OnTriggerExit2D(Collider2D col){
+		if (!col.transform.tag.Equals ("cells")) return;
 		 col.renderer.enabled=false;
 		intCell++;
 	}

@@ -53,6 +53,7 @@ public class FlowTests
 		Assert.Contains("banner YOUR_AD_UNIT_ID 320x50 at Top", printed);
 		Assert.Single(Regex.Matches(printed, "HandleAdLoaded event received"));
 		Assert.Single(Regex.Matches(printed, "HandleAdOpened event received"));
+		Assert.Contains("banner destroyed", S.Printed(() => S.Remove("scene")));
 	}
 
 	[Fact]

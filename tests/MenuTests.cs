@@ -171,7 +171,11 @@ public class MenuTests
 		S.Obj("base", 0, -4, true, false);
 		S.Obj("cell-pos1", -4, -4, false, false);
 		S.Obj("btnStetho", 8, -4, false, false);
+		S.Obj("arm", -3, 0);
 		GameObject glass = S.Copy(S.Prefab<ZoomGlass>("zoom"), 0, 3);
+		S.Hold(-3, 0, 0.2f);
+		S.Hold(0, 3, 0.2f);
+		Assert.True(S.Shown("arm"));
 		for (int i = 0; i < 51; i++)
 		{
 			S.Hold(3, 0, 0.2f);

@@ -79,7 +79,8 @@ public class Patient12Tests
 			PlayerPrefs.SetString("flappy", flappy);
 			S.Obj("btnGermkiller", -8, -4, false, false);
 			S.Spots("germ", 5, 3, "germ");
-			for (int i = 1; i <= 5; i++) S.Find("germ" + i).AddComponent<Rigidbody2D>().isKinematic = true;
+			S.Obj("germ6", 0, 3, tag: "germ");
+			for (int i = 1; i <= 6; i++) S.Find("germ" + i).AddComponent<Rigidbody2D>().isKinematic = true;
 			GameObject killer = S.Copy(S.Prefab<GermKiller>("germ-killer"), 0, -2);
 			S.Hold(-8, 3);
 			GameObject germ = S.Find("germ1");
@@ -237,6 +238,9 @@ public class Patient12Tests
 		GameObject drifting = S.Copy(moving, 5, 0);
 		S.Tap(5, 0);
 		Assert.Equal(1, PlayerPrefs.GetInt("germs"));
+		S.Copy(still, 0, -3);
+		S.Tap(0, -3);
+		Assert.Equal(2, PlayerPrefs.GetInt("germs"));
 		GameObject later = S.Copy(still, 0, 0);
 		S.Run(2.9f);
 		Assert.True(later);

@@ -115,7 +115,10 @@ public class RobotTests
 		S.Find("crackPos_start").renderer.enabled = S.Find("btnCell").renderer.enabled = false;
 		CrackRemover prefab = S.Prefab<CrackRemover>("crack-remover");
 		prefab.spark = S.Prefab("spark");
+		S.Obj("robot", -3, -2);
 		GameObject remover = S.Copy(prefab, -8, 0);
+		S.Hold(-3, -2, 3);
+		Assert.True(S.Find("robot"));
 		S.Hold(-8, 3, 0.8f);
 		Assert.True(S.Shown("crack1") && !S.Shown("crack1anim"));
 		Assert.InRange(S.Find("crack1").renderer.material.color.a, 0.79f, 0.81f);

@@ -1,7 +1,7 @@
 /*
  * Stands in for the ad network, which is not here: a client for the plug-in's banner and
  * interstitial interfaces that loads at once with no network, shows by marking the ad shown and
- * writing a line, and tells its listener each time.
+ * writing a line, and tells its listener each time; destroying a banner also writes a line.
  */
 using GoogleMobileAds.Api;
 using UnityEngine;
@@ -34,7 +34,11 @@ namespace GoogleMobileAds.Common
 		public void ShowBannerView() { Show(); }
 		public void ShowInterstitial() { Show(); }
 		public void HideBannerView() { Shown = false; }
-		public void DestroyBannerView() { loaded = Shown = false; }
+		public void DestroyBannerView()
+		{
+			loaded = Shown = false;
+			Debug.Log("Ad network stand-in: banner destroyed");
+		}
 		public void DestroyInterstitial() { loaded = Shown = false; }
 
 		void Show()

@@ -18,5 +18,6 @@ namespace GoogleMobileAds.Api
 
 		public void LoadAd(AdRequest request) { client.LoadAd(request); }
 		public void Show() { client.ShowBannerView(); }
+		public void Destroy() { client.DestroyBannerView(); }
 	}
 }

@@ -47,7 +47,7 @@ namespace UnityEngine
 		public static void Press() { Input.down = true; }
 		public static void Release() { Input.up = true; }
 
-		/// <summary>Runs one frame: Start where due, FixedUpdate, the physics step, Update, then the frame's Destroys.</summary>
+		/// <summary>Runs one frame: Start where due, FixedUpdate, the physics step, Update, then the frame's Destroys (each sends OnDestroy).</summary>
 		public static void Frame(float deltaTime = 0.02f)
 		{
 			Time.deltaTime = deltaTime;
@@ -77,6 +77,7 @@ namespace UnityEngine
 
 		static void Remove(GameObject go)
 		{
+			go.components.OfType<MonoBehaviour>().ToList().ForEach(b => b.Send("OnDestroy"));
 			go.destroyed = true;
 			go.components.ForEach(c => c.destroyed = true);
 			GameObject.scene.Remove(go);
