@@ -46,7 +46,7 @@ timer = 0f;
 						Vector3 targetPos = new Vector3 (mousePos.x, mousePos.y, 0);
 						
 						targetPos.x = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
-						// Unlike the other tools, y is clamped too, so maxHeight keeps the meter
+						// y is clamped as well as x, so maxHeight keeps the meter
 						// fully on screen vertically.
 						targetPos.y = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
 						targetPos = new Vector3(targetPos.x, targetPos.y, targetPos.z);

@@ -78,8 +78,8 @@ public class CrackRemover : MonoBehaviour {
 						// contact.
 						timer = 0;
 						stopDrag = 1;
-						Instantiate (spark, GameObject.Find ("mouth").transform.position, Quaternion.identity);
-						spark.renderer.sortingLayerName = "controls";
+						GameObject clone = Instantiate (spark, GameObject.Find ("mouth").transform.position, Quaternion.identity) as GameObject;
+						clone.renderer.sortingLayerName = "controls";
 						// The animated version is found by adding anim to the crack's name, so
 						// each crack needs a matching object.
 						GameObject.Find (col.transform.name + "anim").renderer.enabled = false;
@@ -91,8 +91,8 @@ public class CrackRemover : MonoBehaviour {
 		if (!col.transform.tag.Equals ("crack")) return;
 		timer+= Time.deltaTime;
 		if (timer > .5) {
-									Instantiate (spark, GameObject.Find ("mouth").transform.position, Quaternion.identity);
-									spark.renderer.sortingLayerName = "controls";
+									GameObject clone = Instantiate (spark, GameObject.Find ("mouth").transform.position, Quaternion.identity) as GameObject;
+									clone.renderer.sortingLayerName = "controls";
 						color = col.renderer.material.color;
 				
 						// A crack starting at alpha 1 goes to 0.8, 0.6, 0.4, 0.2 and then about 0,

@@ -47,8 +47,8 @@ public class Cutter : MonoBehaviour
 	        Vector3 position = new Vector3 (mousePosition.x, mousePosition.y, 0);
         
 	        float viewPositionX = Mathf.Clamp (position.x, -maxWidth, maxWidth);
-	        float viewPositionY = Mathf.Clamp (position.y, -maxHeight, maxWidth);
-	        position = new Vector3 (viewPositionX, position.y, position.z);
+	        float viewPositionY = Mathf.Clamp (position.y, -maxHeight, maxHeight);
+	        position = new Vector3 (viewPositionX, viewPositionY, position.z);
         
 	        // Moves at most 30 units per second, e.g. 0.5 units in a frame at 60 fps.
 	        transform.position = Vector3.MoveTowards (transform.position, position, Time.deltaTime * 30);

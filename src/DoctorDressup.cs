@@ -91,8 +91,8 @@ public class DoctorDressup : MonoBehaviour
 				// Random pixel point turned into world space at half the far clip distance; the
 				// int overload of Random.Range excludes Screen.width and Screen.height.
 				Vector3 randomPos = Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0,Screen.width), Random.Range(0,Screen.height), Camera.main.farClipPlane /2));
-				Instantiate (firework, randomPos, Quaternion.identity);
-				firework.renderer.sortingLayerName = "controls";
+				GameObject clone = Instantiate (firework, randomPos, Quaternion.identity) as GameObject;
+				clone.renderer.sortingLayerName = "controls";
 				
 				fireworktime = 0;
 			}

@@ -69,8 +69,8 @@ public class FoodPicker : MonoBehaviour
 	{
 		if(col.transform.tag.Equals("food"))
 		{
-			Instantiate (firework, col.transform.position, Quaternion.identity);
-			firework.renderer.sortingLayerName = "controls";
+			GameObject clone = Instantiate (firework, col.transform.position, Quaternion.identity) as GameObject;
+			clone.renderer.sortingLayerName = "controls";
 			col.renderer.collider2D.enabled = false;
 			// Destroy is deferred to the end of the frame, so the name can still be read to find
 			// the matching "anim" object.

@@ -49,8 +49,8 @@ public class Hammer : MonoBehaviour
 			Vector3 position = new Vector3 (mousePosition.x, mousePosition.y, 0);
 			
 			float viewPositionX = Mathf.Clamp (position.x, -maxWidth, maxWidth);
-			float viewPositionY = Mathf.Clamp (position.y, -maxHeight, maxWidth);
-			position = new Vector3 (viewPositionX, position.y, position.z);
+			float viewPositionY = Mathf.Clamp (position.y, -maxHeight, maxHeight);
+			position = new Vector3 (viewPositionX, viewPositionY, position.z);
 			
 			transform.position = Vector3.MoveTowards (transform.position, position, Time.deltaTime * 30);
 		}
@@ -110,8 +110,8 @@ public class Hammer : MonoBehaviour
 		if(col.transform.name.Equals("robotarm") && stopDrag == 1)
 		{
 			
-			Instantiate (spark, GameObject.Find("sparkpos").transform.position, Quaternion.identity);
-			spark.renderer.sortingLayerName = "controls";
+			GameObject clone = Instantiate (spark, GameObject.Find("sparkpos").transform.position, Quaternion.identity) as GameObject;
+			clone.renderer.sortingLayerName = "controls";
 			
 			
 			// The robot sprite changes only on an arm contact while intHit is 7, that is after the

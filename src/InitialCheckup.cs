@@ -69,8 +69,8 @@ public class InitialCheckup : MonoBehaviour
 				}
 
 				Vector3 randomPos = Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0,Screen.width), Random.Range(0,Screen.height), Camera.main.farClipPlane /2));
-				Instantiate (firework, randomPos, Quaternion.identity);
-				firework.renderer.sortingLayerName = "controls";
+				GameObject clone = Instantiate (firework, randomPos, Quaternion.identity) as GameObject;
+				clone.renderer.sortingLayerName = "controls";
 				
 				fireworktime = 0;
 			}

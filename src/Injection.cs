@@ -41,8 +41,8 @@ public class Injection : MonoBehaviour
 			Vector3 vector = cam.ScreenToWorldPoint (Input.mousePosition);
 			Vector3 targetpos = new Vector3 (vector.x, vector.y, 0.0f);
 			float targetX = Mathf.Clamp (targetpos.x, -maxWidth, maxWidth);
-			float targetY = Mathf.Clamp (targetpos.y, -maxHeight, maxWidth);
-			targetpos = new Vector3 (targetX, targetpos.y, targetpos.z);
+			float targetY = Mathf.Clamp (targetpos.y, -maxHeight, maxHeight);
+			targetpos = new Vector3 (targetX, targetY, targetpos.z);
 			transform.position = Vector3.MoveTowards (transform.position, targetpos, Time.deltaTime * 30.0f);
 		}
 		if (cellsTray == 1) {

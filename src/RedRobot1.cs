@@ -104,8 +104,8 @@ public class RedRobot1 : MonoBehaviour {
 			{
 					Vector3 velikonda;
 					velikonda = Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0, Screen.width), Random.Range(0, Screen.height), Camera.main.farClipPlane / 2));
-					Instantiate(firework,velikonda, Quaternion.identity);
-					firework.GetComponent<Renderer>().sortingLayerName = "controls";
+					GameObject clone = Instantiate(firework,velikonda, Quaternion.identity) as GameObject;
+					clone.GetComponent<Renderer>().sortingLayerName = "controls";
 					fireworktime = 0;
 			}
 		}

@@ -28,8 +28,8 @@ public class ScrewRemover : MonoBehaviour
 			Vector3 pos = cam.ScreenToWorldPoint(Input.mousePosition);
 			Vector3 newPos = new Vector3(pos.x, pos.y, 0);
 			float posX = Mathf.Clamp(newPos.x, -maxWidth, maxWidth);
-			float posY = Mathf.Clamp(newPos.y, -maxHeight, maxWidth);
-			newPos = new Vector3(posX,newPos.y,newPos.z);
+			float posY = Mathf.Clamp(newPos.y, -maxHeight, maxHeight);
+			newPos = new Vector3(posX,posY,newPos.z);
 			transform.position = Vector3.MoveTowards(transform.position,newPos, Time.deltaTime*30);
 		}
 		

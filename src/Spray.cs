@@ -41,8 +41,8 @@ public class Spray : MonoBehaviour
             Vector3 mousePos = cam.ScreenToWorldPoint(Input.mousePosition);
             Vector3 targetPos = new Vector3(mousePos.x, mousePos.y, 0.0f);
             float targetWidth = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
-            float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxWidth);
-            targetPos = new Vector3(targetWidth, targetPos.y, targetPos.z);
+            float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
+            targetPos = new Vector3(targetWidth, targetHeight, targetPos.z);
             transform.position = Vector3.MoveTowards(transform.position, targetPos, Time.deltaTime * 30);
         }
 
@@ -69,8 +69,8 @@ public class Spray : MonoBehaviour
             timer = 0.0f;
             stopDrag = 1;
 
-            Instantiate(spark, col.transform.position, Quaternion.identity);
-            spark.renderer.sortingLayerName = "controls";
+            GameObject clone = Instantiate(spark, col.transform.position, Quaternion.identity) as GameObject;
+            clone.renderer.sortingLayerName = "controls";
         }
     }
 
@@ -81,8 +81,8 @@ public class Spray : MonoBehaviour
             timer += Time.deltaTime;
             if (timer > 2.0f)
             {
-                Instantiate(spark, col.transform.position, Quaternion.identity);
-                spark.renderer.sortingLayerName = "controls";
+                GameObject clone = Instantiate(spark, col.transform.position, Quaternion.identity) as GameObject;
+                clone.renderer.sortingLayerName = "controls";
 
                 color = col.renderer.material.color;
                 color.a -= 0.2f;

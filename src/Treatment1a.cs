@@ -93,8 +93,8 @@ public class Treatment1a : MonoBehaviour
                     ifSuccess = 1;
                 }
                 Vector3 gencoord = Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0, Screen.width), Random.Range(0, Screen.height), Camera.main.farClipPlane / 2));
-                Instantiate(firework, gencoord, Quaternion.identity);
-                firework.renderer.sortingLayerName = "controls";
+                GameObject clone = Instantiate(firework, gencoord, Quaternion.identity) as GameObject;
+                clone.renderer.sortingLayerName = "controls";
                 fireworktime = 0.0f;
             }
         }

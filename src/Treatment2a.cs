@@ -84,8 +84,8 @@ public class Treatment2a : MonoBehaviour {
 				}
 				
 				Vector3 pos=Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0, Screen.width), Random.Range(0, Screen.height), Camera.main.farClipPlane/2));
-				Instantiate(firework, pos, Quaternion.identity);
-				firework.renderer.sortingLayerName = "controls";
+				GameObject clone = Instantiate(firework, pos, Quaternion.identity) as GameObject;
+				clone.renderer.sortingLayerName = "controls";
 				fireworktime = 0;
 			}
 		}
