@@ -102,9 +102,9 @@ public class RedRobot1 : MonoBehaviour {
 			fireworktime += Time.deltaTime;
 			if(fireworktime > 1.0f)
 			{
-					Vector3 velikonda;
-					velikonda = Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0, Screen.width), Random.Range(0, Screen.height), Camera.main.farClipPlane / 2));
-					GameObject clone = Instantiate(firework,velikonda, Quaternion.identity) as GameObject;
+					Vector3 randomPos;
+					randomPos = Camera.main.ScreenToWorldPoint(new Vector3(Random.Range(0, Screen.width), Random.Range(0, Screen.height), Camera.main.farClipPlane / 2));
+					GameObject clone = Instantiate(firework,randomPos, Quaternion.identity) as GameObject;
 					clone.GetComponent<Renderer>().sortingLayerName = "controls";
 					fireworktime = 0;
 			}
