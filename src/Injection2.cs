@@ -59,8 +59,7 @@ public class Injection2 : MonoBehaviour
 	void OnTriggerEnter2D (Collider2D col)
 	{
 		if (col.transform.tag.Equals ("swollen")) {
-			string d = col.transform.name + "anim";
-			Destroy (GameObject.Find (d));
+			Destroy (GameObject.Find (col.transform.name + "anim"));
 			stopDrag = 1;
 		}
 	}

@@ -40,8 +40,8 @@ public class Magnet : MonoBehaviour
 			stopDrag = 1;
 			transform.position = Vector3.MoveTowards (transform.position, GameObject.Find ("magnitPos_start").transform.position, Time.deltaTime * 5);
 			if (transform.position == GameObject.Find ("magnitPos_start").transform.position) {
-		                Oil c = GameObject.FindGameObjectWithTag ("oil").GetComponent("Oil") as Oil;
-		                c.startoil = 1;
+		                Oil oil = GameObject.FindGameObjectWithTag ("oil").GetComponent("Oil") as Oil;
+		                oil.startoil = 1;
 				Destroy (transform.gameObject);
 			}
 		}

@@ -62,8 +62,8 @@ public class Oil : MonoBehaviour
 	void OnTriggerEnter2D (Collider2D col)
 	{
 		if (col.transform.name.Equals ("oilturn")) {
-		        Oil c = GameObject.FindGameObjectWithTag ("oil").GetComponent("Oil") as Oil;
-		        c.stopDrag = 2;
+		        Oil oil = GameObject.FindGameObjectWithTag ("oil").GetComponent("Oil") as Oil;
+		        oil.stopDrag = 2;
 			transform.position = col.transform.position;
 			col.collider2D.enabled = false;
 			transform.collider2D.enabled = false;

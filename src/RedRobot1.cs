@@ -13,7 +13,7 @@ public class RedRobot1 : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Oil temp = GameObject.FindGameObjectWithTag("oil").GetComponent("Oil") as Oil;
+		Oil oil = GameObject.FindGameObjectWithTag("oil").GetComponent("Oil") as Oil;
 		if(Input.GetMouseButtonDown(0))
 		{
 			Vector2 tempPoint = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
@@ -76,7 +76,7 @@ public class RedRobot1 : MonoBehaviour {
 
 					if(hit.transform.name.Equals("energyoil"))
 					{		
-						temp.stopDrag = 1;
+						oil.stopDrag = 1;
 					}
 					else if(hit.transform.name.Equals("btnNext"))
 					{
@@ -109,13 +109,13 @@ public class RedRobot1 : MonoBehaviour {
 					fireworktime = 0;
 			}
 		}
-		if(temp.startoil == 1)
+		if(oil.startoil == 1)
 		{
 			controls[6].transform.position = Vector3.MoveTowards(controls[6].transform.position,GameObject.Find("oilpos2").transform.position,Time.deltaTime);
 			if(controls[6].transform.position == GameObject.Find("oilpos2").transform.position)
 			{
 				controls[6].transform.GetComponent<Collider2D>().enabled = true;
-				temp.startoil = 2;
+				oil.startoil = 2;
 			}
 		}
 	}
