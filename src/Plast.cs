@@ -5,7 +5,7 @@ public class Plast : MonoBehaviour {
 	public GameObject germ;
 	private float maxWidth;
 	private float maxHeight;
-	private new Color color;
+	private Color color;
 	private int blood;
 	private int stopDrag;
 	private float timer;

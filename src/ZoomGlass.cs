@@ -13,7 +13,7 @@ public class ZoomGlass : MonoBehaviour {
 			cam = Camera.main;
 		}
 		
-		Vector3 boardPoint = new Vector3((float)Screen.width, (float)Screen.height, 0);
+		Vector3 boardPoint = new Vector3(Screen.width, Screen.height, 0);
 		Vector3 worldPoint = cam.ScreenToWorldPoint(boardPoint);
 		Vector3 panelDimensions = renderer.bounds.extents;
 		float halfPanelWidth = panelDimensions.x;
