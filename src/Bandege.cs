@@ -27,11 +27,11 @@ public class Bandege : MonoBehaviour {
 		
 		// Half the sprite's size. Subtracting it from the screen edge keeps the whole sprite on
 		// screen, not just its center.
-		float cameraWidth = renderer.bounds.extents.x;
-		float cameraHeight = renderer.bounds.extents.y;
+		float objectWidth = renderer.bounds.extents.x;
+		float objectHeight = renderer.bounds.extents.y;
 		
-		maxWidth = targetWidth.x - cameraWidth;
-		maxHeight = targetWidth.y - cameraHeight;
+		maxWidth = targetWidth.x - objectWidth;
+		maxHeight = targetWidth.y - objectHeight;
 		
 
 		

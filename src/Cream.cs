@@ -25,11 +25,11 @@ public class Cream : MonoBehaviour {
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
 		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
 		
-		float cameraWidth = renderer.bounds.extents.x;
-		float cameraHeight = renderer.bounds.extents.y;
+		float objectWidth = renderer.bounds.extents.x;
+		float objectHeight = renderer.bounds.extents.y;
 		
-		maxWidth = targetWidth.x - cameraWidth;
-		maxHeight = targetWidth.y - cameraHeight;
+		maxWidth = targetWidth.x - objectWidth;
+		maxHeight = targetWidth.y - objectHeight;
 		
 	
 		

@@ -19,10 +19,10 @@ public class Magnet : MonoBehaviour
 		}
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
 		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
-		float injectionWidth = renderer.bounds.extents.x;
-		float injectionHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - injectionWidth;
-		maxHeight = targetWidth.y - injectionHeight;
+		float objectWidth = renderer.bounds.extents.x;
+		float objectHeight = renderer.bounds.extents.y;
+		maxWidth = targetWidth.x - objectWidth;
+		maxHeight = targetWidth.y - objectHeight;
 	}
 
 	// Update is called once per frame

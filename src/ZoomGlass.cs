@@ -13,13 +13,13 @@ public class ZoomGlass : MonoBehaviour {
 			cam = Camera.main;
 		}
 		
-		Vector3 boardPoint = new Vector3(Screen.width, Screen.height, 0);
-		Vector3 worldPoint = cam.ScreenToWorldPoint(boardPoint);
-		Vector3 panelDimensions = renderer.bounds.extents;
-		float halfPanelWidth = panelDimensions.x;
-		float halfPanelHeight = panelDimensions.y;
-		maxWidth = worldPoint.x - halfPanelWidth;
-		maxHeight = worldPoint.y - halfPanelHeight;
+		Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0);
+		Vector3 worldPoint = cam.ScreenToWorldPoint(upperCorner);
+		Vector3 objectExtents = renderer.bounds.extents;
+		float objectWidth = objectExtents.x;
+		float objectHeight = objectExtents.y;
+		maxWidth = worldPoint.x - objectWidth;
+		maxHeight = worldPoint.y - objectHeight;
 	}
 	
 	// Update is called once per frame
