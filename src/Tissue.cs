@@ -39,9 +39,9 @@ public class Tissue : MonoBehaviour
         {
             Vector3 mousePos = cam.ScreenToWorldPoint(Input.mousePosition);
             Vector3 targetPos = new Vector3(mousePos.x, mousePos.y, 0.0f);
-            float targetWidth = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
-            float targetHeight = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
-            targetPos = new Vector3(targetWidth, targetHeight, targetPos.z);
+            float targetX = Mathf.Clamp(targetPos.x, -maxWidth, maxWidth);
+            float targetY = Mathf.Clamp(targetPos.y, -maxHeight, maxHeight);
+            targetPos = new Vector3(targetX, targetY, targetPos.z);
             transform.position = Vector3.MoveTowards(transform.position, targetPos, Time.deltaTime * 30);
         }
 
