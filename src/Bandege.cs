@@ -23,15 +23,15 @@ public class Bandege : MonoBehaviour {
 						cam = Camera.main;
 		
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint(upperCorner);
 		
 		// Half the sprite's size. Subtracting it from the screen edge keeps the whole sprite on
 		// screen, not just its center.
 		float objectWidth = renderer.bounds.extents.x;
 		float objectHeight = renderer.bounds.extents.y;
 		
-		maxWidth = targetWidth.x - objectWidth;
-		maxHeight = targetWidth.y - objectHeight;
+		maxWidth = worldPoint.x - objectWidth;
+		maxHeight = worldPoint.y - objectHeight;
 		
 
 		

@@ -20,14 +20,14 @@ public class DressupObject : MonoBehaviour
 		}
 		
         Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+        Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
         float objectWidth = renderer.bounds.extents.x; 
         float objectHeight = renderer.bounds.extents.y;
 
         // The limits are the world-space screen corner minus the sprite's half size, applied the
         // same way on both sides of the origin.
-        maxWidth = targetWidth.x - objectWidth;
-        maxHeight = targetWidth.y - objectHeight;
+        maxWidth = worldPoint.x - objectWidth;
+        maxHeight = worldPoint.y - objectHeight;
     }
     
     void Update ()

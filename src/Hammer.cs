@@ -33,12 +33,12 @@ public class Hammer : MonoBehaviour
 		}
 		
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
 		float objectWidth = renderer.bounds.extents.x; 
 		float objectHeight = renderer.bounds.extents.y;
 		
-		maxWidth = targetWidth.x - objectWidth;
-		maxHeight = targetWidth.y - objectHeight;
+		maxWidth = worldPoint.x - objectWidth;
+		maxHeight = worldPoint.y - objectHeight;
 	}
 	
 	void Update ()

@@ -19,11 +19,11 @@ public class Injection2 : MonoBehaviour
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
 		float injectionWidth = renderer.bounds.extents.x;
 		float injectionHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - injectionWidth;
-		maxHeight = targetWidth.y - injectionHeight;
+		maxWidth = worldPoint.x - injectionWidth;
+		maxHeight = worldPoint.y - injectionHeight;
 	}
 	
 	// Update is called once per frame

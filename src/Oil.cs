@@ -19,11 +19,11 @@ public class Oil : MonoBehaviour
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
 		float oilWidth = renderer.bounds.extents.x;
 		float oilHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - oilWidth;
-		maxHeight = targetWidth.y - oilHeight;
+		maxWidth = worldPoint.x - oilWidth;
+		maxHeight = worldPoint.y - oilHeight;
 	}
 	
 	// Update is called once per frame

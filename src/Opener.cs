@@ -18,11 +18,11 @@ public class Opener : MonoBehaviour
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
 		float opWidth = renderer.bounds.extents.x;
 		float opHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - opWidth;
-		maxHeight = targetWidth.y - opHeight;
+		maxWidth = worldPoint.x - opWidth;
+		maxHeight = worldPoint.y - opHeight;
 	}
 	
 	// Update is called once per frame

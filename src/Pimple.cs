@@ -18,11 +18,11 @@ public class Pimple : MonoBehaviour
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
-		Vector3 targetWidth = cam.ScreenToWorldPoint (upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
 		float bloodWidth = renderer.bounds.extents.x;
 		float bloodHeight = renderer.bounds.extents.y;
-		maxWidth = targetWidth.x - bloodWidth;
-		maxHeight = targetWidth.y - bloodHeight;
+		maxWidth = worldPoint.x - bloodWidth;
+		maxHeight = worldPoint.y - bloodHeight;
 	}
 	
 	// Update is called once per frame

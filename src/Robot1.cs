@@ -9,14 +9,14 @@ public class Robot1 : MonoBehaviour
 	public int startDrag;
 	public int counter;
 	private Vector3 upperCorner;
-	private Vector3 targetWidth;
+	private Vector3 worldPoint;
 	public GameObject firework;
 	private float fireworktime;
     void Start()
     {
     	if (cam == null){cam = Camera.main;}
     	upperCorner = new Vector3(Screen.width, Screen.height,0);
-		targetWidth = cam.ScreenToWorldPoint(upperCorner);
+		worldPoint = cam.ScreenToWorldPoint(upperCorner);
 		counter = 0;
 		startDrag = 0;
 		temp = null;
@@ -71,8 +71,8 @@ public class Robot1 : MonoBehaviour
 						temp = hit.transform.gameObject;
 					    float objectWidth = temp.GetComponent<Renderer>().bounds.extents.x; 
 					    float objectHeight = temp.GetComponent<Renderer>().bounds.extents.y; 
-					    maxWidth = targetWidth.x - objectWidth;
-					    maxHeight = targetWidth.y - objectHeight;
+					    maxWidth = worldPoint.x - objectWidth;
+					    maxHeight = worldPoint.y - objectHeight;
 					}
 
 				}

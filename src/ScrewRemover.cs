@@ -14,11 +14,11 @@ public class ScrewRemover : MonoBehaviour
     {
         if (cam == null){cam = Camera.main;}
 		Vector3 upperCorner = new Vector3(Screen.width, Screen.height,0);
-		Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
+		Vector3 worldPoint = cam.ScreenToWorldPoint(upperCorner);
 	     float objectWidth = GetComponent<Renderer>().bounds.extents.x; 
 	     float objectHeight = GetComponent<Renderer>().bounds.extents.y; 
-	     maxWidth = targetWidth.x - objectWidth;
-	     maxHeight = targetWidth.y - objectHeight;
+	     maxWidth = worldPoint.x - objectWidth;
+	     maxHeight = worldPoint.y - objectHeight;
     }
 	void Update () 
 	{

@@ -23,11 +23,11 @@ public class Stitching : MonoBehaviour
         }
 
         Vector3 upperCorner = new Vector3(Screen.width, Screen.height, 0.0f);
-        Vector3 targetWidth = cam.ScreenToWorldPoint(upperCorner);
+        Vector3 worldPoint = cam.ScreenToWorldPoint(upperCorner);
         float texWidth = renderer.bounds.extents.x;
         float texHeight = renderer.bounds.extents.y;
-        maxWidth = targetWidth.x - texWidth;
-        maxHeight = targetWidth.y - texHeight;
+        maxWidth = worldPoint.x - texWidth;
+        maxHeight = worldPoint.y - texHeight;
     }
 
     // Update is called once per frame
