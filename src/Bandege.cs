@@ -1,7 +1,7 @@
 /*
  * Moves the bandage toward the pointer each frame, clamped horizontally to the screen, until it
  * touches the object named swollenanim. That contact removes the swelling objects, shows the
- * bandaged sprite and sets intGerm to 1. Update then stops following the pointer and glides the
+ * bandaged sprite and sets intSwollen to 1. Update then stops following the pointer and glides the
  * bandage to btnBandege. When it arrives, it shows btnBandege, adds one to the isFinished count in
  * PlayerPrefs and destroys itself.
  */
@@ -13,11 +13,11 @@ public class Bandege : MonoBehaviour {
 		private float maxWidth;
 	private float maxHeight;
 	
-	private int intGerm;
+	private int intSwollen;
 		private int stopDrag;
 
 	void Start () {
-						intGerm = 0;
+						intSwollen = 0;
 						stopDrag = 0;
 		if (cam == null)
 						cam = Camera.main;
@@ -56,7 +56,7 @@ public class Bandege : MonoBehaviour {
 
 
 
-		if (intGerm == 1) {
+		if (intSwollen == 1) {
 			stopDrag = 1;
 						// Setting stopDrag to 1 first stops the pointer-follow above from pulling
 						// against this glide.
@@ -85,7 +85,7 @@ public class Bandege : MonoBehaviour {
 						Destroy(col.transform.gameObject);
 Destroy(GameObject.Find ("swollen"));
 GameObject.Find("swollenbandege").renderer.enabled = true;
-			intGerm+=1;
+			intSwollen+=1;
 				}
 
 

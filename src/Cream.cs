@@ -1,7 +1,7 @@
 /*
  * Moves the cream toward the pointer, clamped horizontally, and treats four itch spots. Touching a
  * collider tagged cream reads a one-character number from its name. It destroys that collider and
- * the matching itch object, and shows the matching cream object. When intGerm reaches 4, the cream
+ * the matching itch object, and shows the matching cream object. When intItch reaches 4, the cream
  * stops following the pointer and glides to btnCream. On arrival it shows btnCream and destroys
  * itself.
  */
@@ -13,11 +13,11 @@ public class Cream : MonoBehaviour {
 			private float maxWidth;
 	private float maxHeight;
 
-	private int intGerm;
+	private int intItch;
 			private int stopDrag;
 
 	void Start () {
-		intGerm = 0;
+		intItch = 0;
 				stopDrag = 0;
 		if (cam == null)
 						cam = Camera.main;
@@ -56,8 +56,8 @@ public class Cream : MonoBehaviour {
 		
 
 
-		// intGerm counts treated spots, so four hits are needed before this runs.
-		if (intGerm == 4) {
+		// intItch counts treated spots, so four hits are needed before this runs.
+		if (intItch == 4) {
 			stopDrag = 1;
 						transform.position = Vector3.MoveTowards (transform.position,GameObject.Find("btnCream").transform.position, Time.deltaTime * 5.0f);
 			
@@ -84,7 +84,7 @@ public class Cream : MonoBehaviour {
 						// The suffix links each spot to its own itch and cream objects, so those
 						// names must share the same digit.
 						GameObject.Find ("cream" + snum).renderer.enabled = true;
-						intGerm +=1;
+						intItch +=1;
 				}
 
 

@@ -2,7 +2,7 @@
  * Makes a tool follow the pointer inside the screen and counts cuts on the "cut" object by
  * swapping its sprite. After three swaps it glides back to the "cutter" object and shows the cut
  * tissue and blood. Update handles the movement and the finish, and OnTriggerEnter2D advances
- * intGerm, the only state they share.
+ * intCut, the only state they share.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,12 +14,12 @@ public class Cutter : MonoBehaviour
 
     private float maxWidth;
     private float maxHeight;
-	private int intGerm;
+	private int intCut;
 	private int stopDrag;
 
     void Start ()
     {
-		intGerm = 0;
+		intCut = 0;
 		stopDrag = 0;
 
         if(cam==null)
@@ -56,7 +56,7 @@ public class Cutter : MonoBehaviour
 		}
 
 		// Three swaps use sprite[0] to sprite[2], so sprite needs at least three entries.
-		if(intGerm > 2)
+		if(intCut > 2)
 		{
 			stopDrag = 1;
 			GameObject.Find("cutter").collider2D.enabled = false;
@@ -90,8 +90,8 @@ public class Cutter : MonoBehaviour
 			}
 			else
 			{
-				GameObject.Find("cut").GetComponent<SpriteRenderer>().sprite = sprite[intGerm];
-				intGerm++;
+				GameObject.Find("cut").GetComponent<SpriteRenderer>().sprite = sprite[intCut];
+				intCut++;
 			}
 		}
 	}

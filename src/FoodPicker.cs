@@ -12,12 +12,12 @@ public class FoodPicker : MonoBehaviour
 	
 	private float maxWidth;
 	private float maxHeight;
-	private int intGerm;
+	private int intFood;
 	private int stopDrag;
 	
 	void Start ()
 	{
-		intGerm = 0;
+		intFood = 0;
 		stopDrag = 0;
 		
 		if(cam==null)
@@ -48,7 +48,7 @@ public class FoodPicker : MonoBehaviour
 			transform.position = Vector3.MoveTowards (transform.position, position, Time.deltaTime * 30);
 		}
 		
-		if(intGerm == 3)
+		if(intFood == 3)
 		{
 			stopDrag = 1;
 			// Returns at five units per second, a sixth of the drag speed.
@@ -77,8 +77,8 @@ public class FoodPicker : MonoBehaviour
 			Destroy(col.transform.gameObject);
 			string nameAnim = col.transform.name + "anim";
 			Destroy(GameObject.Find(nameAnim));
-			intGerm++;
-			Debug.Log ("Food: " + intGerm);
+			intFood++;
+			Debug.Log ("Food: " + intFood);
 		}
 	}
 }

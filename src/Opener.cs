@@ -6,13 +6,13 @@ public class Opener : MonoBehaviour
 	public Sprite[] sprite;
 	private float maxWidth;
 	private float maxHeight;
-	private int intGerm;
+	private int intOpen;
 	private int stopDrag;
 
 	// Use this for initialization
 	void Start ()
 	{
-		intGerm = 0;
+		intOpen = 0;
 		stopDrag = 0;
 		if (cam == null) {
 			cam = Camera.main;
@@ -36,7 +36,7 @@ public class Opener : MonoBehaviour
 			targetpos = new Vector3 (targetX, targetY, targetpos.z);
 			transform.position = Vector3.MoveTowards (transform.position, targetpos, Time.deltaTime * 30.0f);
 		}
-		if (intGerm > 2) {
+		if (intOpen > 2) {
 			stopDrag = 1;
 			GameObject.Find ("opener").collider2D.enabled = false;
 			transform.position = Vector3.MoveTowards (transform.position, GameObject.Find ("opener").transform.position, Time.deltaTime * 5);
@@ -57,8 +57,8 @@ public class Opener : MonoBehaviour
 				col.renderer.enabled =true;
 			}
 			else{
-		                GameObject.Find ("open").GetComponent<SpriteRenderer> ().sprite = sprite[intGerm];
-				intGerm++;
+		                GameObject.Find ("open").GetComponent<SpriteRenderer> ().sprite = sprite[intOpen];
+				intOpen++;
 			}
 		}
 	}

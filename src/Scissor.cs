@@ -6,11 +6,11 @@ public class Scissor : MonoBehaviour
 	public Sprite[] sprite;
 	private float maxWidth;
 	private float maxHeight;
-	private int intGerm;
+	private int intLiquid;
 	private int stopDrag;
     void Start()
     {
-        intGerm = 0;
+        intLiquid = 0;
         stopDrag = 0;
         if (cam == null){cam = Camera.main;}
 		Vector3 upperCorner = new Vector3(Screen.width, Screen.height,0);
@@ -31,7 +31,7 @@ public class Scissor : MonoBehaviour
 			newPos = new Vector3(posX,posY,newPos.z);
 			transform.position = Vector3.MoveTowards(transform.position,newPos, Time.deltaTime*30);
 		}
-		if(intGerm > 2)
+		if(intLiquid > 2)
 		{
 			stopDrag = 1;
 			GameObject.Find("scissor").transform.GetComponent<Collider2D>().enabled = false;
@@ -57,8 +57,8 @@ public class Scissor : MonoBehaviour
 			 }
 			 else
 			 {
-			 	GameObject.Find("liquid").GetComponent<SpriteRenderer>().sprite=sprite[intGerm];
-			 	intGerm++;
+			 	GameObject.Find("liquid").GetComponent<SpriteRenderer>().sprite=sprite[intLiquid];
+			 	intLiquid++;
 			 }
 			 
 		}

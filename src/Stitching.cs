@@ -8,13 +8,13 @@ public class Stitching : MonoBehaviour
     private float maxWidth;
     private float maxHeight;
 
-    private int intGerm;
+    private int intStitch;
     private int stopDrag;
     
     // Use this for initialization
     void Start()
     {
-        intGerm = 0;
+        intStitch = 0;
         stopDrag = 0;
 
         if (cam == null)
@@ -43,7 +43,7 @@ public class Stitching : MonoBehaviour
             transform.position = Vector3.MoveTowards(transform.position, targetPos, Time.deltaTime * 30);
         }
 
-        if (intGerm > 3)
+        if (intStitch > 3)
         {
             stopDrag = 1;
             GameObject.Find("btnStitching").collider2D.enabled = false;
@@ -66,8 +66,8 @@ public class Stitching : MonoBehaviour
     {
         if (col.transform.name.Equals("open"))
         {
-            GameObject.Find("open").GetComponent<SpriteRenderer>().sprite = sprite[intGerm];
-            intGerm++;
+            GameObject.Find("open").GetComponent<SpriteRenderer>().sprite = sprite[intStitch];
+            intStitch++;
         }
 	}
 }
