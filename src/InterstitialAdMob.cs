@@ -6,16 +6,16 @@ public class InterstitialAdMob : MonoBehaviour
 { 
 	private BannerView bannerView;
 	private InterstitialAd interstitial;
-	int showbanner;
+	int showinterstitial;
 	// Use this for initialization
 	void Start()
 	{
-		showbanner = 0;
+		showinterstitial = 0;
 		RequestInterstitial();
 	}
 	void Update()
 	{
-		if(showbanner == 0){
+		if(showinterstitial == 0){
 			ShowInterstitial();
 		}
 	}
@@ -54,7 +54,7 @@ public class InterstitialAdMob : MonoBehaviour
 		if (interstitial.IsLoaded())
 		{
 			interstitial.Show();
-			showbanner = 1;
+			showinterstitial = 1;
 		}
 		else
 		{
