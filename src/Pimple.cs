@@ -6,23 +6,23 @@ public class Pimple : MonoBehaviour
 	private float maxWidth;
 	private float maxHeight;
 	private Color color;
-	private int blood;
+	private int intPimple;
 	private int stopDrag;
 
 	// Use this for initialization
 	void Start ()
 	{
-		blood = 0;
+		intPimple = 0;
 		stopDrag = 0;
 		if (cam == null) {
 			cam = Camera.main;
 		}
 		Vector3 upperCorner = new Vector3 (Screen.width, Screen.height, 0.0f);
 		Vector3 worldPoint = cam.ScreenToWorldPoint (upperCorner);
-		float bloodWidth = renderer.bounds.extents.x;
-		float bloodHeight = renderer.bounds.extents.y;
-		maxWidth = worldPoint.x - bloodWidth;
-		maxHeight = worldPoint.y - bloodHeight;
+		float objectWidth = renderer.bounds.extents.x;
+		float objectHeight = renderer.bounds.extents.y;
+		maxWidth = worldPoint.x - objectWidth;
+		maxHeight = worldPoint.y - objectHeight;
 	}
 	
 	// Update is called once per frame
@@ -36,7 +36,7 @@ public class Pimple : MonoBehaviour
 			targetpos = new Vector3 (targetX, targetY, targetpos.z);
 			transform.position = Vector3.MoveTowards (transform.position, targetpos, Time.deltaTime * 30.0f);
 		}
-		if (blood == 4) {
+		if (intPimple == 4) {
 			stopDrag = 1;
 			transform.position = Vector3.MoveTowards (transform.position, GameObject.Find ("btnPimple").transform.position, Time.deltaTime * 5);
 			if (transform.position == GameObject.Find ("btnPimple").transform.position) {
@@ -57,7 +57,7 @@ public class Pimple : MonoBehaviour
 			col.renderer.material.color = color;
 			if (col.renderer.material.color.a < 0.1) {
 				Destroy (col.gameObject);
-				blood++; 
+				intPimple++; 
 				
 			}
 		}
