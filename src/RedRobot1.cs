@@ -16,8 +16,8 @@ public class RedRobot1 : MonoBehaviour {
 		Oil oil = GameObject.FindGameObjectWithTag("oil").GetComponent("Oil") as Oil;
 		if(Input.GetMouseButtonDown(0))
 		{
-			Vector2 tempPoint = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
-			RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(tempPoint),Vector2.zero);
+			Vector2 touchPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+			RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touchPos),Vector2.zero);
 			Debug.Log("Hammer");
 			if(hit)
 			{

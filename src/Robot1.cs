@@ -56,8 +56,8 @@ public class Robot1 : MonoBehaviour
 	{
 		if(Input.GetMouseButtonDown(0))
 			{
-				Vector2 tempPoint = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
-				RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(tempPoint),Vector2.zero);
+				Vector2 touchPos = new Vector2(Input.mousePosition.x,Input.mousePosition.y);
+				RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(touchPos),Vector2.zero);
 				
 				if(hit)
 				{
